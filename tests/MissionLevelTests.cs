@@ -95,9 +95,18 @@ public class MissionLevelTests
 	}
 
 	[Fact]
-	public void AnObjectScoresOnceAndIsThenRemoved()
+	public void EachTagScoresItsPointsOnceAndIsThenRemoved()
 	{
 		Controller mission = Mission(3);
+		string[] tags = { "streetLight", "signboard", "MailBox", "hydrant", "Umbrella", "car", "Enemy1", "tree" };
+		int[] points = { 3, 3, 3, 2, 6, 10, 10, 0 };
+		for (int i = 0; i < tags.Length; i++)
+		{
+			int before = mission.Level_Score;
+			Scene.RunInto(mission, Scene.Thing(tags[i]));
+			Assert.Equal(points[i], mission.Level_Score - before);
+		}
+		mission.Level_Score = 0;
 		GameObject mailBox = Scene.Thing("MailBox");
 		GameObject hydrant = Scene.Thing("hydrant");
 		Scene.RunInto(mission, mailBox);

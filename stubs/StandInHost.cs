@@ -1,7 +1,6 @@
 // The stand-in engine's own host calls, for what Unity's player does and has no public form for:
 // start a fresh scene, feed input, build collision messages, run one frame, and read back what the
 // scripts asked of the application. Not part of Unity.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -140,12 +139,14 @@ namespace UnityEngine
 			return script && script.gameObject.activeSelf;
 		}
 
-		static void Call(MonoBehaviour script, string name)
+		// Calls the named method, private ones too, handing it value where it takes one.
+		internal static void Call(MonoBehaviour script, string name, object value = null)
 		{
 			MethodInfo method = script.GetType().GetMethod(name,
-				BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
+				BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (method != null)
-				method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, null, null);
+				method.Invoke(script, BindingFlags.DoNotWrapExceptions, null,
+					method.GetParameters().Length == 0 ? null : new[] { value }, null);
 		}
 
 		static void Remove(Object obj)

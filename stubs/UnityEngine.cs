@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Numerics = System.Numerics;
 
 namespace UnityEngine
@@ -105,13 +104,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
-			{
-				MethodInfo method = script.GetType().GetMethod(methodName,
-					BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (method != null)
-					method.Invoke(script, BindingFlags.DoNotWrapExceptions, null,
-						method.GetParameters().Length == 0 ? null : new[] { value }, null);
-			}
+				StandInHost.Call(script, methodName, value);
 		}
 	}
 

@@ -40,11 +40,9 @@ public class mainmenu : MonoBehaviour {
 		}
 
 
-		// This is called every frame; the eat branch below replaces it once trig is set.
-		anim.Play("run");
 		if(trig==false)
 		{
-
+			anim.Play("run");
 			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards(transform.position, target.position, step);
 		}
@@ -83,6 +81,7 @@ public class mainmenu : MonoBehaviour {
 	{	
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.sampleapp");
 		ratewind.enabled = false;
+		mainmenuwind.enabled = true;
 	}
 	public void yespressed()
 	{
@@ -92,6 +91,7 @@ public class mainmenu : MonoBehaviour {
 	{
 		exitwind.enabled = false;
 		ratewind.enabled = false;
+		selectMode.enabled = false;
 		mainmenuwind.enabled = true;
 	
 	}

@@ -16,7 +16,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> starting = new List<MonoBehaviour>();
 		static readonly List<Coroutine> routines = new List<Coroutine>();
 		static int frame;
-		static double clock;
+		internal static double clock;
 
 		public static string SceneName { get; private set; } = "";
 		public static int SceneIndex { get; private set; }
@@ -68,6 +68,12 @@ namespace UnityEngine
 				down.Add(name);
 			else if (!value)
 				held.Remove(name);
+		}
+
+		// Seconds since the clip that plays started from its beginning.
+		public static float ClipTime(Animation animation)
+		{
+			return (float)(clock - animation.startedAt);
 		}
 
 		public static Collision CollisionWith(GameObject other)

@@ -392,10 +392,12 @@ namespace UnityEngine
 	{
 	}
 
-	// Tells which clip plays; nothing is animated.
+	// Tells which clip plays and since when; nothing is animated. Playing another clip starts it from
+	// its beginning; playing the one that plays already goes on with it.
 	public class Animation : Behaviour
 	{
 		string playing;
+		internal double startedAt;
 
 		public AnimationClip clip { get; set; }
 
@@ -406,6 +408,8 @@ namespace UnityEngine
 
 		public void Play(string animation)
 		{
+			if (playing != animation)
+				startedAt = StandInHost.clock;
 			playing = animation;
 		}
 

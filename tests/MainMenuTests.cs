@@ -21,11 +21,16 @@ public class MainMenuTests
 		Assert.True(Scene.Plays(menu, "run"));
 		Assert.Equal(2f, menu.transform.position.x, 3);
 		Scene.Touch(menu, Scene.Thing("bowl", 18));
-		Scene.Run(0.1f);
+		Scene.Run(1f);
 		Assert.True(Scene.Plays(menu, "cu_cat_60_A_eat"));
+		Assert.Equal(0.9f, StandInHost.ClipTime(menu.GetComponent<Animation>()), 3);
 
 		Scene.Press("escape");
 		Assert.True(menu.ratewind.enabled && !menu.mainmenuwind.enabled);
+		menu.rateUrl();
+		Assert.Contains("store/apps/details?id=", StandInHost.UrlOpened);
+		Assert.True(menu.mainmenuwind.enabled && !menu.ratewind.enabled);
+		Scene.Press("escape");
 		menu.main();
 		Assert.True(menu.mainmenuwind.enabled && !menu.ratewind.enabled);
 		menu.exitwindfunc();
@@ -33,8 +38,8 @@ public class MainMenuTests
 		menu.main();
 		menu.selctmode();
 		Assert.True(menu.selectMode.enabled && !menu.mainmenuwind.enabled && !menu.exitwind.enabled);
-		menu.rateUrl();
-		Assert.Contains("store/apps/details?id=", StandInHost.UrlOpened);
+		menu.main();
+		Assert.True(menu.mainmenuwind.enabled && !menu.selectMode.enabled);
 		menu.moreapps();
 		Assert.Contains("store/apps/dev?id=", StandInHost.UrlOpened);
 		menu.timemode();

@@ -62,7 +62,7 @@ public class PlayerController : MonoBehaviour {
 	void Start () {
 		randIdle = new System.Random();
 		if(walkIsDefault)
-			walking = true;
+			Running = false;
 	}
 
 	void Update () {
@@ -76,7 +76,7 @@ public class PlayerController : MonoBehaviour {
 			if(CFInput.GetButtonDown("Fire3"))
 				Running = !Running;
 
-			if(CFInput.GetKey(KeyCode.W)|| Input.GetKey(KeyCode.W)||CFInput.GetAxis("Vertical")<-0.1f&& CFInput.GetAxis("Vertical")>=0)
+			if(CFInput.GetKey(KeyCode.W)|| Input.GetKey(KeyCode.W)||CFInput.GetAxis("Vertical")>0.1f&& CFInput.GetAxis("Vertical")>=0)
 			{
 				chosenIdle = false;
 				going = true;
@@ -102,7 +102,7 @@ public class PlayerController : MonoBehaviour {
 				}
 			}
 
-			else if(CFInput.GetKey(KeyCode.S)|| Input.GetKey(KeyCode.S)||CFInput.GetAxis("Vertical")>0.1f&& CFInput.GetAxis("Vertical")<=0)
+			else if(CFInput.GetKey(KeyCode.S)|| Input.GetKey(KeyCode.S)||CFInput.GetAxis("Vertical")<-0.1f&& CFInput.GetAxis("Vertical")<=0)
 			{
 
 				chosenIdle = false;
@@ -125,7 +125,7 @@ public class PlayerController : MonoBehaviour {
 				}
 			}
 
-			else if(CFInput.GetKey(KeyCode.A)|| Input.GetKey(KeyCode.A)||CFInput.GetAxis("Horizontal") > 0.1f && CFInput.GetAxis ("Horizontal") <= 0)
+			else if(CFInput.GetKey(KeyCode.A)|| Input.GetKey(KeyCode.A)||CFInput.GetAxis("Horizontal") < -0.1f && CFInput.GetAxis ("Horizontal") <= 0)
 			{
 
 				chosenIdle = false;
@@ -151,7 +151,7 @@ public class PlayerController : MonoBehaviour {
 				}
 			}
 
-			else if(CFInput.GetKey(KeyCode.D)|| Input.GetKey(KeyCode.D)||CFInput.GetAxis("Horizontal") < -0.1f && CFInput.GetAxis ("Horizontal") >= 0f)
+			else if(CFInput.GetKey(KeyCode.D)|| Input.GetKey(KeyCode.D)||CFInput.GetAxis("Horizontal") > 0.1f && CFInput.GetAxis ("Horizontal") >= 0f)
 			{
 
 				chosenIdle = false;
@@ -235,14 +235,14 @@ public class PlayerController : MonoBehaviour {
 		
 			// walk or run cahnge here
 			if (Input.GetKeyDown (walk_runChange)) {
-				if(!walking)
+				if(!Running)
 				{
-					walking = true;
+					Running = true;
 
 				}
 				else 
 				{
-					walking = false;
+					Running = false;
 				}
 			}
 

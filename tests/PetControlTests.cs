@@ -3,10 +3,11 @@ using Xunit;
 
 public class PetControlTests
 {
-	static PlayerController Pet()
+	static PlayerController Pet(bool walkIsDefault = false)
 	{
 		Scene.Fresh();
 		PlayerController pet = Scene.Build<PlayerController>();
+		pet.walkIsDefault = walkIsDefault;
 		Scene.Run(0.1f);
 		return pet;
 	}
@@ -46,16 +47,35 @@ public class PetControlTests
 	}
 
 	[Fact]
-	public void FLocksWalkingJAttacksAndAfterDieNothingMoves()
+	public void FSwitchesWalkAndRunTheStickMovesJAttacksAndAfterDieNothingMoves()
 	{
-		PlayerController pet = Pet();
+		PlayerController pet = Pet(true);
 		Scene.Press("f");
 		StandInHost.SetKey("w", true);
 		Scene.Run(0.5f);
-		Assert.Equal(0f, pet.transform.position.z);
+		Assert.True(Scene.Plays(pet, "runAnimation"));
+		Assert.Equal(0.85f, pet.transform.position.z, 3);
 		Scene.Press("f");
 		Scene.Run(0.5f);
-		Assert.True(pet.transform.position.z > 0f);
+		Assert.True(Scene.Plays(pet, "walkAnimation"));
+		StandInHost.SetKey("w", false);
+
+		float before = pet.transform.position.z;
+		StandInHost.SetAxis("Vertical", 1f);
+		Scene.Run(0.5f);
+		Assert.Equal(before + 0.65f, pet.transform.position.z, 3);
+		StandInHost.SetAxis("Vertical", -1f);
+		Scene.Run(0.5f);
+		Assert.Equal(before, pet.transform.position.z, 3);
+		StandInHost.SetAxis("Vertical", 0f);
+		StandInHost.SetAxis("Horizontal", -1f);
+		Scene.Run(1f);
+		Assert.Equal(-1f, pet.transform.forward.x, 3);
+		StandInHost.SetAxis("Horizontal", 1f);
+		Scene.Run(1f);
+		Assert.Equal(1f, pet.transform.forward.z, 3);
+		StandInHost.SetAxis("Horizontal", 0f);
+
 		Scene.Press("j");
 		Assert.True(Scene.Plays(pet, "attack"));
 

@@ -57,7 +57,7 @@ public class DogAnimation : MonoBehaviour {
 		{
 			audio.Stop();
 
-			if (myTimer < 99f && myTimer >60f) {
+			if (myTimer < 99f && myTimer >59f) {
 				animation.Play ("Rest");
 			} else if (myTimer <= 59f && myTimer > 58f) {
 				animation.Play ("Stund Up");

@@ -29,10 +29,10 @@ public class animatehorse1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Counting down from 50, this runs Idle, two seconds lying down, sleep until 20, two
-        // seconds standing up, then eating until 10.
+        // Counting down from 50, this runs eating until 40, Idle, two seconds lying down, sleep until
+        // 20, two seconds standing up, then eating until 10.
         myTimer -= Time.deltaTime;
-        if (myTimer > 50 && myTimer > 40)
+        if (myTimer < 50 && myTimer > 40)
         {
             _animation.Play("Eating");
         }

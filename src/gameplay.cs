@@ -86,7 +86,7 @@ public class gameplay : MonoBehaviour {
 
 		}
 
-		txttotalscore.text = score.ToString ();
+		txttotalscore.text = PlayerPrefs.GetInt("Totalscore").ToString ();
 
 		drink = drink.GetComponent<Canvas>();
 		scorecanvas = scorecanvas.GetComponent<Canvas>();

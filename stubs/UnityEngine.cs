@@ -415,7 +415,7 @@ namespace UnityEngine
 
 		public void CrossFade(string animation)
 		{
-			playing = animation;
+			Play(animation);
 		}
 
 		public bool IsPlaying(string name)

@@ -62,11 +62,11 @@ public class Controller : MonoBehaviour {
 	public Sprite[] sprites;
 	public GameObject  MainPlayers;
 	[HideInInspector]public bool time = false;
-	private GameMenu GameObj;
-	private int l1 = 0;
+	private GameMenu gameMenu;
+	private int levelWon = 0;
 	void Start () {
 
-		GameObj = GameObject.FindObjectOfType(typeof(GameMenu)) as GameMenu;
+		gameMenu = GameObject.FindObjectOfType(typeof(GameMenu)) as GameMenu;
 		// Resets the time scale in case an earlier screen left the game paused, since the
 		// WaitForSeconds delays here depend on it.
 		Time.timeScale = 1f;
@@ -105,7 +105,7 @@ public class Controller : MonoBehaviour {
 
 			Mission.text = "Kill 2 civilians and score 70 points";
 			// TaskWin is shown only on levels that have kill goals; level 1 goes by score alone.
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 
 			img1.sprite = sprites[0];//humans
 			img1.gameObject.SetActive(true);
@@ -118,7 +118,7 @@ public class Controller : MonoBehaviour {
 		}else if(indexLevel == 3){
 			
 			Mission.text = "Kill 4 Humans";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[0];//humans
 			img1.gameObject.SetActive(true);
 			
@@ -130,7 +130,7 @@ public class Controller : MonoBehaviour {
 		}else if(indexLevel == 4){
 			
 			Mission.text = "Take down 2 police men!";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[4];//Army Men
 			img1.gameObject.SetActive(true);
 			
@@ -143,7 +143,7 @@ public class Controller : MonoBehaviour {
 			
 			Mission.text = "Take revenge from 2 robots. Get 80 points";
 			
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 
 			img1.sprite = sprites[2];//kRobots 
 			img1.gameObject.SetActive(true);
@@ -157,7 +157,7 @@ public class Controller : MonoBehaviour {
 			
 			Mission.text = "Teach humans a lesson. Kill 5 of them";
 			
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[0];//Humans
 			img1.gameObject.SetActive(true);
 			
@@ -169,7 +169,7 @@ public class Controller : MonoBehaviour {
 		}else if(indexLevel == 7){
 			
 			Mission.text = "Fight and Shut down the Robot.";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[3];//mechRobots 
 			img1.gameObject.SetActive(true);
 			
@@ -183,7 +183,7 @@ public class Controller : MonoBehaviour {
 			// Levels with two goals use img2 with tasks[2] and tasks[3]. Those with three goals
 			// also use img3 with tasks[4] and tasks[5], so tasks needs at least six entries.
 			Mission.text = "It's you vs. 2 Robots and 3 Humans";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 
 			img1.sprite = sprites[3];//mechRobots
 			img1.gameObject.SetActive(true);
@@ -206,7 +206,7 @@ public class Controller : MonoBehaviour {
 			
 			Mission.text = "Take down the KungFu Robot twins ";
 			
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 
 			img1.sprite = sprites[1];//fighting
 			img1.gameObject.SetActive(true);
@@ -219,7 +219,7 @@ public class Controller : MonoBehaviour {
 		}else if(indexLevel == 10){
 			
 			Mission.text = "Get rid of your rival Robot & score 50 Points";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[2];//kRobots
 			img1.gameObject.SetActive(true);
 			
@@ -231,7 +231,7 @@ public class Controller : MonoBehaviour {
 		}else if(indexLevel == 11){
 			
 			Mission.text = "Kill 2 cyber robots and score 55";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[1];//fighting
 			img1.gameObject.SetActive(true);
 			
@@ -243,7 +243,7 @@ public class Controller : MonoBehaviour {
 		}else if(indexLevel == 12){
 			
 			Mission.text = "Kill 1 Machine Gun Robot and 1 rival robot.";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 
 			img1.sprite = sprites[3];//mechRobots
 			img1.gameObject.SetActive(true);
@@ -265,7 +265,7 @@ public class Controller : MonoBehaviour {
 		}else if(indexLevel == 13){
 			
 			Mission.text = "Shut Down 2 Cyber robots & kill 3 police men.";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			
 			img1.sprite = sprites[1];//Fight
 			img1.gameObject.SetActive(true);
@@ -288,7 +288,7 @@ public class Controller : MonoBehaviour {
 		else if(indexLevel == 14){
 			
 			Mission.text = "Take down 2 Machine Gun Robots and 2 Civil Robots";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			
 			img1.sprite = sprites[2];//kRobots
 			img1.gameObject.SetActive(true);
@@ -311,7 +311,7 @@ public class Controller : MonoBehaviour {
 		else if(indexLevel == 15){
 			
 			Mission.text = "BIG Battle! Defeat 2 dinosaur robots and 3 KungFu robots.";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			
 			img1.sprite = sprites[2];//kRobots
 			img1.gameObject.SetActive(true);
@@ -335,7 +335,7 @@ public class Controller : MonoBehaviour {
 		else if(indexLevel == 16){
 			
 			Mission.text = "You neeed to destroy 3 war robots, kill 3 army men and 3 humans. Targer Score is 210 ";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[0];//humans
 			img1.gameObject.SetActive(true);
 			
@@ -366,7 +366,7 @@ public class Controller : MonoBehaviour {
 			
 			Mission.text = "It's time to beat down enemy robots. ";
 			
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[1];//fighting
 			img1.gameObject.SetActive(true);
 			
@@ -396,7 +396,7 @@ public class Controller : MonoBehaviour {
 		else if(indexLevel == 18){
 			
 			Mission.text = "Beat 3 KungFu Robots & Destroy 4 warrior robots";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[1];//fighting
 			img1.gameObject.SetActive(true);
 			
@@ -419,7 +419,7 @@ public class Controller : MonoBehaviour {
 		else if(indexLevel == 19){
 			
 			Mission.text = "Big Fight! Advance robot with heavy guns is waiting for you.";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[3];//mechRobots
 			img1.gameObject.SetActive(true);
 			
@@ -434,7 +434,7 @@ public class Controller : MonoBehaviour {
 		else if(indexLevel == 20){
 			
 			Mission.text = "The last stand. Army is headed your way. Finish them off.";
-			GameObj.TaskWin.SetActive(true);
+			gameMenu.TaskWin.SetActive(true);
 			img1.sprite = sprites[4];//Army Men
 			img1.gameObject.SetActive(true);
 			
@@ -490,15 +490,15 @@ public class Controller : MonoBehaviour {
 			}
 			Level_Target.text = Level_Score.ToString();
 		
-			// l1 latches after the first success. Without it, Wait_Success would start again on
+			// levelWon latches after the first success. Without it, Wait_Success would start again on
 			// every frame for as long as the goals stay met.
-			if(Level_Score >= TargetScore && l1==0){
+			if(Level_Score >= TargetScore && levelWon==0){
 				// Only levels 1 and 21 succeed on score alone. Every other level also needs its
 				// kill counts in the branches below.
 				if(indexLevel == 1 || indexLevel == 21){
 					Level_Score = TargetScore;
-					StartCoroutine(GameObj.Wait_Success());
-					l1 =1;
+					StartCoroutine(gameMenu.Wait_Success());
+					levelWon =1;
 				}
 			}
 		
@@ -511,10 +511,10 @@ public class Controller : MonoBehaviour {
 				}else {
 					tasks[0].text = humanCount.ToString();
 				}
-			if(Level_Score >= TargetScore && humanCount>=2 && l1==0){
+			if(Level_Score >= TargetScore && humanCount>=2 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 
 		}else if(indexLevel == 3){
@@ -524,10 +524,10 @@ public class Controller : MonoBehaviour {
 				tasks[0].text = humanCount.ToString();
 			}
 
-			if(Level_Score >= TargetScore && humanCount>=4 && l1==0){
+			if(Level_Score >= TargetScore && humanCount>=4 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 
 		}else if(indexLevel == 4){
@@ -538,10 +538,10 @@ public class Controller : MonoBehaviour {
 				tasks[0].text = armyCount.ToString();
 			}
 
-			if(Level_Score >= TargetScore && armyCount>=2 && l1==0){
+			if(Level_Score >= TargetScore && armyCount>=2 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 
 		}else if(indexLevel == 5){
@@ -552,10 +552,10 @@ public class Controller : MonoBehaviour {
 				tasks[0].text = kRobotCount.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && kRobotCount>=3 && l1==0){
+			if(Level_Score >= TargetScore && kRobotCount>=3 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}else if(indexLevel == 6){
@@ -566,10 +566,10 @@ public class Controller : MonoBehaviour {
 				tasks[0].text = humanCount.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && humanCount>=5 && l1==0){
+			if(Level_Score >= TargetScore && humanCount>=5 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}else if(indexLevel == 7){
@@ -580,10 +580,10 @@ public class Controller : MonoBehaviour {
 				tasks[0].text = mechRobotCount.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && mechRobotCount>=1 && l1==0){
+			if(Level_Score >= TargetScore && mechRobotCount>=1 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}else if(indexLevel == 8){
@@ -600,10 +600,10 @@ public class Controller : MonoBehaviour {
 				tasks[2].text = humanCount.ToString();
 			}
 
-			if(Level_Score >= TargetScore && mechRobotCount>=2 && humanCount >= 3 && l1==0){
+			if(Level_Score >= TargetScore && mechRobotCount>=2 && humanCount >= 3 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1= 1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon= 1;
 			}
 			
 		}else if(indexLevel == 9){
@@ -614,10 +614,10 @@ public class Controller : MonoBehaviour {
 				tasks[0].text = fRoboCount.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && fRoboCount>=2 && l1==0){
+			if(Level_Score >= TargetScore && fRoboCount>=2 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}else if(indexLevel == 10){
@@ -628,10 +628,10 @@ public class Controller : MonoBehaviour {
 				tasks[0].text = robo3count.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && robo3count>=1 && l1==0){
+			if(Level_Score >= TargetScore && robo3count>=1 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}else if(indexLevel == 11){
@@ -642,10 +642,10 @@ public class Controller : MonoBehaviour {
 				tasks[0].text = cyborgCount.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && cyborgCount>=2 && l1==0){
+			if(Level_Score >= TargetScore && cyborgCount>=2 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}else if(indexLevel == 12){
@@ -662,10 +662,10 @@ public class Controller : MonoBehaviour {
 				tasks[2].text = robo3count.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && mechRobotCount>=1 && robo3count >= 1 && l1==0){
+			if(Level_Score >= TargetScore && mechRobotCount>=1 && robo3count >= 1 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}else if(indexLevel == 13){
@@ -682,10 +682,10 @@ public class Controller : MonoBehaviour {
 				tasks[2].text = armyCount.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && cyborgCount>=2 && armyCount >= 3 && l1==0){
+			if(Level_Score >= TargetScore && cyborgCount>=2 && armyCount >= 3 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}
@@ -704,10 +704,10 @@ public class Controller : MonoBehaviour {
 				tasks[2].text = mechRobotCount.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && mechRobotCount>=2 && kRobotCount >= 2 && l1==0){
+			if(Level_Score >= TargetScore && mechRobotCount>=2 && kRobotCount >= 2 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}
@@ -725,10 +725,10 @@ public class Controller : MonoBehaviour {
 				tasks[2].text =fRoboCount.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && robo3count>=2 && fRoboCount >= 3 && l1==0){
+			if(Level_Score >= TargetScore && robo3count>=2 && fRoboCount >= 3 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}
@@ -755,10 +755,10 @@ public class Controller : MonoBehaviour {
 			}
 
 			
-			if(Level_Score >= TargetScore &&  humanCount >= 3 && armyCount >= 3 &&  mechRobotCount >= 3 && l1==0){
+			if(Level_Score >= TargetScore &&  humanCount >= 3 && armyCount >= 3 &&  mechRobotCount >= 3 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 		}else if(indexLevel == 17){
 
@@ -780,10 +780,10 @@ public class Controller : MonoBehaviour {
 				tasks[4].text = mechRobotCount.ToString();
 			}
 
-			if(Level_Score >= TargetScore &&  cyborgCount >= 2 && kRobotCount >= 3 &&  mechRobotCount >= 3 && l1==0){
+			if(Level_Score >= TargetScore &&  cyborgCount >= 2 && kRobotCount >= 3 &&  mechRobotCount >= 3 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 
 		}else if(indexLevel == 18){
@@ -801,10 +801,10 @@ public class Controller : MonoBehaviour {
 			}
 
 			
-			if(Level_Score >= TargetScore && mechRobotCount >= 4 &&  fRoboCount >= 3 && l1==0){
+			if(Level_Score >= TargetScore && mechRobotCount >= 4 &&  fRoboCount >= 3 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}else if(indexLevel == 19){
@@ -816,10 +816,10 @@ public class Controller : MonoBehaviour {
 			}
 			
 
-			if(Level_Score >= TargetScore && mechRobotCount >= 1 && l1==0){
+			if(Level_Score >= TargetScore && mechRobotCount >= 1 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 			
 		}else if(indexLevel == 20){
@@ -830,10 +830,10 @@ public class Controller : MonoBehaviour {
 				tasks[0].text = armyCount.ToString();
 			}
 			
-			if(Level_Score >= TargetScore && armyCount >= 5 && l1==0){
+			if(Level_Score >= TargetScore && armyCount >= 5 && levelWon==0){
 				Level_Score = TargetScore;
-				StartCoroutine(GameObj.Wait_Success());
-				l1 =1;
+				StartCoroutine(gameMenu.Wait_Success());
+				levelWon =1;
 			}
 		}
 
@@ -843,7 +843,7 @@ public class Controller : MonoBehaviour {
 		// then on this branch and the display branch are both false, so failure is started only
 		// once from this path.
 		if (interval < 0) {
-			StartCoroutine(GameObj.Wait_Fail());
+			StartCoroutine(gameMenu.Wait_Fail());
 			interval = 0;
 		}
 		
@@ -886,8 +886,8 @@ public class Controller : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(sound,transform.position);
 			// Particle_Generate[0] is used for small objects and [2] for vehicles. Index 5 is used
 			// by the destroy coroutines, so the array needs at least six entries.
-			GameObject paricle2	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
-			StartCoroutine(Wait_Particle(paricle2));
+			GameObject particle	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
+			StartCoroutine(Wait_Particle(particle));
 			Hit(col);
 		}
 	if (col.gameObject.CompareTag("signboard")){
@@ -895,8 +895,8 @@ public class Controller : MonoBehaviour {
 			trigShow.text = " +3";
 			Level_Score+=3;
 			AudioSource.PlayClipAtPoint(signBoard,transform.position);
-			GameObject paricle2	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
-			StartCoroutine(Wait_Particle(paricle2));
+			GameObject particle	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
+			StartCoroutine(Wait_Particle(particle));
 			Hit(col);
 		}
 		
@@ -904,8 +904,8 @@ public class Controller : MonoBehaviour {
 		trigShow.text = " +2";
 		Level_Score+=2;
 		AudioSource.PlayClipAtPoint(hydrantAudio,transform.position);
-		GameObject paricle2	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
-		StartCoroutine(Wait_Particle(paricle2));
+		GameObject particle	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
+		StartCoroutine(Wait_Particle(particle));
 		// Hydrants go through HitNF, which removes them at once with no physics push, so they need
 		// no Rigidbody.
 		HitNF(col);
@@ -914,16 +914,16 @@ public class Controller : MonoBehaviour {
 			trigShow.text = " +10";
 			Level_Score+=10;	
 			AudioSource.PlayClipAtPoint(explosiveAudio,transform.position);
-			GameObject paricle3	= Instantiate(Particle_Generate[2],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
-			StartCoroutine(Wait_Particle(paricle3));
+			GameObject particle	= Instantiate(Particle_Generate[2],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
+			StartCoroutine(Wait_Particle(particle));
 			Hit(col);
 	 }
 	if (col.gameObject.tag == "Enemy1"){
 			trigShow.text = " +10";
 			Level_Score+=10;	
 			AudioSource.PlayClipAtPoint(explosiveAudio,transform.position);
-			GameObject paricle3	= Instantiate(Particle_Generate[2],Pos_Gen.position,Pos_Gen.rotation)as GameObject ;
-			StartCoroutine(Wait_Particle(paricle3));
+			GameObject particle	= Instantiate(Particle_Generate[2],Pos_Gen.position,Pos_Gen.rotation)as GameObject ;
+			StartCoroutine(Wait_Particle(particle));
 			Hit(col);
 			// Only Enemy1 adds to carCount; the plain car tag scores without counting.
 			carCount++;
@@ -933,8 +933,8 @@ public class Controller : MonoBehaviour {
 			trigShow.text = " +3";
 			Level_Score+=3;
 			AudioSource.PlayClipAtPoint(mailBoxAudio,transform.position);
-			GameObject paricle2	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
-			StartCoroutine(Wait_Particle(paricle2));
+			GameObject particle	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
+			StartCoroutine(Wait_Particle(particle));
 			Hit(col);
 		}
 	
@@ -942,15 +942,15 @@ public class Controller : MonoBehaviour {
 			trigShow.text = " +6";
 			Level_Score+=6;
 			AudioSource.PlayClipAtPoint(hydrantAudio,transform.position);
-			GameObject paricle2	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
-			StartCoroutine(Wait_Particle(paricle2));
+			GameObject particle	= Instantiate(Particle_Generate[0],Pos_Gen.position,Pos_Gen.rotation)as GameObject;
+			StartCoroutine(Wait_Particle(particle));
 			Hit(col);
 		}
 	// Touching a fire-tagged object starts failure directly. Its tag is not changed, so repeated
 	// contacts start Wait_Fail again each time.
 	if (col.gameObject.tag == "fire"){
 
-			StartCoroutine(GameObj.Wait_Fail());
+			StartCoroutine(gameMenu.Wait_Fail());
 	
 		}
 }
@@ -964,13 +964,13 @@ public class Controller : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.8f);
 		
-		GameObject paricle5	=  Instantiate (Particle_Generate [5], col.transform.position, col.transform.rotation) as GameObject;
+		GameObject particle	=  Instantiate (Particle_Generate [5], col.transform.position, col.transform.rotation) as GameObject;
 		
 		yield return new WaitForSeconds (0.7f);
 		
 		Destroy(col.gameObject);
 		
-		Destroy(paricle5);
+		Destroy(particle);
 	}
 	/// <summary>
 	/// The object is destroyed first, but its transform can still be read in this same frame
@@ -981,23 +981,23 @@ public class Controller : MonoBehaviour {
 	{
 		Destroy(col.gameObject);
 		
-		GameObject paricle5	=  Instantiate (Particle_Generate [5], col.transform.position, col.transform.rotation) as GameObject;
+		GameObject particle	=  Instantiate (Particle_Generate [5], col.transform.position, col.transform.rotation) as GameObject;
 		
 		yield return new WaitForSeconds (1.5f);
 		
-		Destroy(paricle5);
+		Destroy(particle);
 	}
 
 
 	/// <summary>
 	/// Removes a hit effect one second after it spawns.
 	/// </summary>
-	public IEnumerator Wait_Particle(GameObject prtcl)
+	public IEnumerator Wait_Particle(GameObject particle)
 		
 	{
 		yield return new WaitForSeconds (1f);
 		
-		Destroy(prtcl);
+		Destroy(particle);
 		
 	}
 	

@@ -5,7 +5,7 @@ public class PlayerSelection : MonoBehaviour {
     public GameObject[] PlayerOn;
     private ARPGcameraC cam;
     private Controller player;
-    private int P1;
+    private int playerIndex;
     // Use this for initialization
     
 	void Awake () {
@@ -17,8 +17,8 @@ public class PlayerSelection : MonoBehaviour {
             
             
         }
-        P1 = PlayerPrefs.GetInt("PlayerIndex");
-        PlayerOn[P1].SetActive(true);
+        playerIndex = PlayerPrefs.GetInt("PlayerIndex");
+        PlayerOn[playerIndex].SetActive(true);
         
     }
 
@@ -27,7 +27,7 @@ public class PlayerSelection : MonoBehaviour {
         
         // Done in Start so the Awake activation has already picked the body the camera follows.
         cam = FindObjectOfType(typeof(ARPGcameraC)) as ARPGcameraC;
-        cam.targetBody = PlayerOn[P1].transform;
+        cam.targetBody = PlayerOn[playerIndex].transform;
     }
 
     // Update is called once per frame

@@ -52,8 +52,8 @@ public class gameplay : MonoBehaviour {
 	public AudioClip otherClip;
 
 	int inputIndexLevel;
-	int _scores;
-	int _check;
+	int targetScore;
+	int doorPresses;
 
 	/// <summary>
 	/// Awake runs before Start and Update, so the target score is set before anything compares
@@ -66,12 +66,12 @@ public class gameplay : MonoBehaviour {
 		// Levels 1–5 need more than 4000 points and 6–10 more than 8000. Anything else needs
 		// 12000, including 0 when CurrentLevel was never saved.
 		if (inputIndexLevel >= 1 && inputIndexLevel <= 5) {
-			_scores = 4000;
+			targetScore = 4000;
 		} else if (inputIndexLevel >= 6 && inputIndexLevel <= 10) {
-			_scores = 8000;
+			targetScore = 8000;
 				}
 		else {
-			_scores = 12000;
+			targetScore = 12000;
 		}
 	}
 	
@@ -82,7 +82,7 @@ public class gameplay : MonoBehaviour {
 		// leave it at 0.
 		Time.timeScale = 1;
 
-		if (_check == 0) {
+		if (doorPresses == 0) {
 
 		}
 
@@ -167,7 +167,7 @@ public class gameplay : MonoBehaviour {
 		}
 
 		// Strictly greater, so exactly 4000 is not enough. totalscore only changes on collisions.
-		if (totalscore > _scores) {
+		if (totalscore > targetScore) {
 			StartCoroutine (waitForLevelUp ());
 		}
 
@@ -362,7 +362,7 @@ public class gameplay : MonoBehaviour {
 	public void studyRoomdoor1()
 	{
 		allAds.adMobInt ();
-		_check++;
+		doorPresses++;
 
 			score =PlayerPrefs.GetInt("Totalscore");
 
@@ -392,7 +392,7 @@ public class gameplay : MonoBehaviour {
 	public void drawnRoomdoor1()
 	{
 		allAds.leadboltAds ();
-		_check++;
+		doorPresses++;
 		score =PlayerPrefs.GetInt("Totalscore");
 		PlayerPrefs.SetInt ("Totalscore", score);
 
@@ -420,7 +420,7 @@ public class gameplay : MonoBehaviour {
 		allAds.appLovinAd ();
 
 
-		_check++;
+		doorPresses++;
 			score =PlayerPrefs.GetInt("Totalscore");
 		if (score >= 1500 && myTimer>10) {
 
@@ -442,7 +442,7 @@ public class gameplay : MonoBehaviour {
 	}
 	public void bedroom()
 	{
-		_check++;
+		doorPresses++;
 		score =PlayerPrefs.GetInt("Totalscore");
 		if (score >= 1500 && myTimer>10) {
 

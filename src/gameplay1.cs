@@ -78,8 +78,7 @@ public class gameplay1 : MonoBehaviour {
 		var distance = Vector3.Distance(milkBowl.position,transform.position);
 		
 		myTimer += Time.deltaTime;
-		int num = (int) Mathf.FloorToInt(myTimer);
-		txtTime.text = num.ToString();
+		txtTime.text = Mathf.FloorToInt(myTimer).ToString();
 		//if cat is near the milk and cat has not drank milk yet
 
 		if (distance <= 1 && drunk == false) {

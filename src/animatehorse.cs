@@ -29,13 +29,13 @@ public class animatehorse : MonoBehaviour
         // The timer counts down in seconds and is never reset, so once below 10, including
         // negatives, the last branch plays every frame.
         myTimer -= Time.deltaTime;
-        if (myTimer > 50 && myTimer > 40)
+        if (myTimer < 50 && myTimer > 40)
         {
             // Clips play by name, so these strings must match the state names on the Animation
             // component.
             _animation.Play("Idlle");
         }
-       else if (myTimer < 40 & myTimer > 30)
+       else if (myTimer < 40 && myTimer > 30)
         {
             _animation.Play("Idle01");
         }

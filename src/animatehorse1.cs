@@ -36,7 +36,7 @@ public class animatehorse1 : MonoBehaviour
         {
             _animation.Play("Eating");
         }
-        else if (myTimer < 40 & myTimer > 30)
+        else if (myTimer < 40 && myTimer > 30)
         {
             _animation.Play("Idlle");
         }

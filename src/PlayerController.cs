@@ -233,7 +233,7 @@ public class PlayerController : MonoBehaviour {
 			}
 
 		
-			// walk or run cahnge here
+			// walk or run change here
 			if (Input.GetKeyDown (walk_runChange)) {
 				if(!Running)
 				{
@@ -246,7 +246,7 @@ public class PlayerController : MonoBehaviour {
 				}
 			}
 
-			// this fro attacking 
+			// this for attacking
 			if (CFInput.GetButtonDown ("Fire1") || Input.GetKeyDown (KeyCode.J)) {
 					if(isPlaying){
 					gameObject.GetComponent<Animation> ().CrossFade ("attack");
